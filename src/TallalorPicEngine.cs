@@ -54,6 +54,14 @@ namespace DorviVex
         public virtual extern void GetPID(out int lProcessID);
     }
 
+    /// <summary>
+    /// The coclass interface that callers create with new TallalorPicEng().
+    /// </summary>
+    [ComImport, CoClass(typeof(TallalorPicEngClass)), Guid("6A1A4BEB-8DB7-11D5-9948-0060B0C344A9")]
+    public interface TallalorPicEng : ITallalorPicHostCmd, ITallalorPicEngEvents_Event
+    {
+    }
+
     [Guid("EE2EFA40-8515-11D5-824F-0010A4EA41CA")]
     public enum EnumPriorityType
     {
