@@ -21,14 +21,14 @@ public class StandInEngine : ITallalorPicHostCmd
     static CreateObject creator;
 
     [DllImport("ole32.dll")]
-    static extern int StandInRegisterClass(ref Guid clsid, CreateObject create);
+    static extern void StandInRegisterClass(ref Guid clsid, CreateObject create);
 
     // Plays the part of the engine's COM registration: new TallalorPicEng() now creates this engine.
     public static void Register(StandInEngine engine)
     {
         creator = () => Marshal.GetIUnknownForObject(engine);
         Guid clsid = typeof(TallalorPicEngClass).GUID;
-        Marshal.ThrowExceptionForHR(StandInRegisterClass(ref clsid, creator));
+        StandInRegisterClass(ref clsid, creator);
     }
 
     public void Initialize(string bstrConfigFileName) { ConfigFileName = bstrConfigFileName; }

@@ -9,41 +9,23 @@ typedef int (*QueryInterface)(void *self, const GUID *iid, void **ppv);
 typedef unsigned (*Release)(void *self);
 
 #define REGDB_E_CLASSNOTREG ((int)0x80040154)
-#define MAX_CLASSES 16
 
-static GUID classes[MAX_CLASSES];
-static CreateObject creators[MAX_CLASSES];
-static int class_count;
+static GUID registered;
+static CreateObject creator;
 
-static int find_class(const GUID *clsid)
+/* Registers, or replaces, the class that CoCreateInstance serves and the callback that creates it. */
+void StandInRegisterClass(const GUID *clsid, CreateObject create)
 {
-    for (int i = 0; i < class_count; i++)
-        if (memcmp(&classes[i], clsid, sizeof(GUID)) == 0)
-            return i;
-    return -1;
-}
-
-/* Registers or replaces the callback that creates the objects of a class. */
-int StandInRegisterClass(const GUID *clsid, CreateObject create)
-{
-    int i = find_class(clsid);
-    if (i < 0) {
-        if (class_count == MAX_CLASSES)
-            return -1;
-        i = class_count++;
-        classes[i] = *clsid;
-    }
-    creators[i] = create;
-    return 0;
+    registered = *clsid;
+    creator = create;
 }
 
 int CoCreateInstance(const GUID *clsid, void *outer, unsigned context, const GUID *iid, void **ppv)
 {
-    int i = find_class(clsid);
     *ppv = NULL;
-    if (i < 0)
+    if (creator == NULL || memcmp(&registered, clsid, sizeof(GUID)) != 0)
         return REGDB_E_CLASSNOTREG;
-    void *unknown = creators[i]();
+    void *unknown = creator();
     void **vtable = *(void ***)unknown;
     int hr = ((QueryInterface)vtable[0])(unknown, iid, ppv);
     ((Release)vtable[2])(unknown);
