@@ -29,7 +29,17 @@ namespace DorviVex
 
         public void Dispose()
         {
-            // Only suppresses finalization. No sink is released here.
+            // Unadvises every sink helper and releases the connection point, then suppresses finalization.
+            if (m_ConnectionPoint != null)
+            {
+                foreach (ITallalorPicEngEvents_SinkHelper helper in m_aEventSinkHelpers)
+                {
+                    m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                }
+                m_aEventSinkHelpers.Clear();
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+            }
             GC.SuppressFinalize(this);
         }
 
