@@ -6,17 +6,13 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace DorviVex
 {
-    internal sealed partial class ITallalorPicEngEvents_EventProvider : ITallalorPicEngEvents_Event, IDisposable
+    internal sealed class ITallalorPicEngEvents_EventProvider : ITallalorPicEngEvents_Event, IDisposable
     {
         // Methods
         private void Init()
         {
-            IConnectionPoint connectionPoint = null;
-            // The byte order follows the Guid(byte[]) layout, with the first three fields
-            // little-endian. It names the event interface looked up on the container.
-            Guid gUID = new Guid(new byte[] { 0xec, 0x4b, 0x1a, 0x6a, 0xb7, 0x8d, 0xd5, 0x11, 0x99, 0x48, 0, 0x60, 0xb0, 0xc3, 0x44, 0xa9 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref gUID, out connectionPoint);
-            m_ConnectionPoint = connectionPoint;
+            Guid eventsGuid = typeof(ITallalorPicEngEvents).GUID;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
