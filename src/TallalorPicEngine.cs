@@ -62,13 +62,13 @@ namespace DorviVex
     {
     }
 
+    /// <summary>
+    /// The numeric values are sent to COM as they are. Higher means more urgent, and HI_REQ is
+    /// the RunVbaProc default.
+    /// </summary>
     [Guid("EE2EFA40-8515-11D5-824F-0010A4EA41CA")]
     public enum EnumPriorityType
     {
-        /// <summary>
-        /// The numeric values are sent to COM as they are. Higher means more urgent, and HI_REQ is
-        /// the RunVbaProc default.
-        /// </summary>
         LOW_REQ = 1,
         MID_REQ = 2,
         HI_REQ = 3
@@ -100,12 +100,12 @@ namespace DorviVex
         public int m_lRegId;
     }
 
+    /// <summary>
+    /// Values are passed to Shutdown unchanged and must match the engine's enum.
+    /// </summary>
     [Guid("884DA7A0-50C7-11D6-82F5-444553544200")]
     public enum EnumShutDown
     {
-        /// <summary>
-        /// Values are passed to Shutdown unchanged and must match the engine's enum.
-        /// </summary>
         HD_Shutdown = 1,
         SFT_Shutdown = 2,
         DLY_Shutdown = 3
